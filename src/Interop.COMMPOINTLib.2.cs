@@ -238,5 +238,29 @@ namespace COMMPOINTLib
 		[DispId(80)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		public virtual extern int StartFileSearch(int lHandle, int lType, ref int lpMachineState);
+
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern event _DCommPointEvents_StackerEmptyEventHandler StackerEmpty;
+
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern event _DCommPointEvents_StautsUpdateEventHandler StautsUpdate;
+
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern event _DCommPointEvents_HopperOnEventHandler HopperOn;
+
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern event _DCommPointEvents_CountEndEventHandler CountEnd;
+
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern event _DCommPointEvents_DblClickEventHandler DblClick;
+
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern event _DCommPointEvents_AlarmEventHandler Alarm;
+
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern event _DCommPointEvents_LogReadProgressEventHandler LogReadProgress;
+
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern event _DCommPointEvents_CompleteMessageEventHandler CompleteMessage;
 	}
 }

@@ -247,6 +247,38 @@ namespace COMMPOINTLib {
     }
 
     /// <summary>
+    /// Interface through which a caller creates and holds the control: new CommPoint() makes a
+    /// CommPointClass, which carries both the dispatch members and the events.
+    /// </summary>
+    [ComImport, Guid("773aeeb7-610b-4f52-af96-7564ccba9f06"), CoClass(typeof(CommPointClass))]
+    public interface CommPoint : _DCommPoint, _DCommPointEvents_Event {
+    }
+
+    /// <summary>
+    /// .NET event face of the source interface. The ComEventInterface attribute names the
+    /// provider that the runtime creates, with the control handed in, when a handler is attached.
+    /// </summary>
+    [ComEventInterface(typeof(_DCommPointEvents), typeof(_DCommPointEvents_EventProvider)),
+        TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface _DCommPointEvents_Event {
+        event _DCommPointEvents_StackerEmptyEventHandler StackerEmpty;
+
+        event _DCommPointEvents_StautsUpdateEventHandler StautsUpdate;
+
+        event _DCommPointEvents_HopperOnEventHandler HopperOn;
+
+        event _DCommPointEvents_CountEndEventHandler CountEnd;
+
+        event _DCommPointEvents_DblClickEventHandler DblClick;
+
+        event _DCommPointEvents_AlarmEventHandler Alarm;
+
+        event _DCommPointEvents_LogReadProgressEventHandler LogReadProgress;
+
+        event _DCommPointEvents_CompleteMessageEventHandler CompleteMessage;
+    }
+
+    /// <summary>
     /// Each delegate mirrors the signature of one event method so handlers can be attached to the
     /// control's events. The parameter types must stay identical to the event interface, or the
     /// marshalled arguments will not match.

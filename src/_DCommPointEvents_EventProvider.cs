@@ -640,6 +640,40 @@ namespace COMMPOINTLib
             }
         }
 
+        /// <summary>
+        /// Disconnects every helper that is still advised and releases the connection point.
+        /// Dispose runs it through Finalize; a finalizer must not throw, so a failure is dropped.
+        /// </summary>
+        ~_DCommPointEvents_EventProvider()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                try
+                {
+                    if ((this.m_ConnectionPoint != null))
+                    {
+                        System.Int32 n = this.m_aEventSinkHelpers.Count;
+                        System.Int32 i = 0;
+                        while ((i < n))
+                        {
+                            COMMPOINTLib._DCommPointEvents_SinkHelper _SHelper = ((COMMPOINTLib._DCommPointEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                            this.m_ConnectionPoint.Unadvise(_SHelper.m_dwCookie);
+                            i = (i + 1);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
         public void Dispose()
         {
             typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
