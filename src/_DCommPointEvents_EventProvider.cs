@@ -33,29 +33,13 @@ namespace COMMPOINTLib
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
 
-            // Interface identifier handed to FindConnectionPoint to choose the event interface;
-            // changing it selects a different connection point or none at all.
-            System.Guid _g1 = new System.Guid(new byte[] {
-        196,
-        233,
-        62,
-        8,
-        234,
-        188,
-        219,
-        70,
-        161,
-        124,
-        133,
-        233,
-        100,
-        203,
-        78,
-        83});
+            // Interface identifier of _DCommPointEvents, handed to FindConnectionPoint to choose
+            // the event interface.
+            System.Guid _g1 = typeof(COMMPOINTLib._DCommPointEvents).GUID;
             // A failing HRESULT here surfaces as an exception, so neither field is assigned and
             // the add that triggered Init throws without registering anything.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref _g1, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            this.m_ConnectionPoint = tmp;
 
             // Always a fresh list, because removing the last handler set it to null.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
