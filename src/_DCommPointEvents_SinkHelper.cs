@@ -46,35 +46,35 @@ namespace COMMPOINTLib
         /// <summary>
         /// Event wrapper for _DCommPointEvents.StackerEmpty() Event.
         /// </summary>
-        public void StackerEmpty(short value)
+        public void StackerEmpty(short status)
         {
             // Each wrapper checks its own delegate, so a notice with no attached handler is
             // dropped without error instead of throwing a NullReferenceException back into the
             // device control.
-            if (m_StackerEmptyDelegate != null) m_StackerEmptyDelegate(value);
+            if (m_StackerEmptyDelegate != null) m_StackerEmptyDelegate(status);
         }
         /// <summary>
         /// Event wrapper for _DCommPointEvents.StautsUpdate() Event.
         /// </summary>
-        public void StautsUpdate(short value)
+        public void StautsUpdate(short status)
         {
             // The StautsUpdate spelling must stay as it is, because this method implements the
             // member of that name on _DCommPointEvents.
-            if (m_StautsUpdateDelegate != null) m_StautsUpdateDelegate(value);
+            if (m_StautsUpdateDelegate != null) m_StautsUpdateDelegate(status);
         }
         /// <summary>
         /// Event wrapper for _DCommPointEvents.HopperOn() Event.
         /// </summary>
-        public void HopperOn(short value)
+        public void HopperOn(short status)
         {
-            if (m_HopperOnDelegate != null) m_HopperOnDelegate(value);
+            if (m_HopperOnDelegate != null) m_HopperOnDelegate(status);
         }
         /// <summary>
         /// Event wrapper for _DCommPointEvents.CountEnd() Event.
         /// </summary>
-        public void CountEnd(short value)
+        public void CountEnd(short state)
         {
-            if (m_CountEndDelegate != null) m_CountEndDelegate(value);
+            if (m_CountEndDelegate != null) m_CountEndDelegate(state);
         }
         /// <summary>
         /// Event wrapper for _DCommPointEvents.DblClick() Event.
@@ -88,27 +88,27 @@ namespace COMMPOINTLib
         /// <summary>
         /// Event wrapper for _DCommPointEvents.Alarm() Event.
         /// </summary>
-        public void Alarm(short value)
+        public void Alarm(short error)
         {
-            if (m_AlarmDelegate != null) m_AlarmDelegate(value);
+            if (m_AlarmDelegate != null) m_AlarmDelegate(error);
         }
         /// <summary>
         /// Event wrapper for _DCommPointEvents.LogReadProgress() Event.
         /// </summary>
-        public void LogReadProgress(int first, int second, int third, int fourth)
+        public void LogReadProgress(int lTotalCount, int lRecvCount, int lTotalSize, int lRecvSize)
         {
             // The four progress values go to the handler in the order received; the wrapper
             // neither checks nor converts them.
-            if (m_LogReadProgressDelegate != null) m_LogReadProgressDelegate(first,second,third,fourth);
+            if (m_LogReadProgressDelegate != null) m_LogReadProgressDelegate(lTotalCount,lRecvCount,lTotalSize,lRecvSize);
         }
         /// <summary>
         /// Event wrapper for _DCommPointEvents.CompleteMessage() Event.
         /// </summary>
-        public void CompleteMessage(int first, int second)
+        public void CompleteMessage(int lMethodID, int lErrorCode)
         {
             // The field is read twice, once in the test and once in the call, so a handler cleared
             // on another thread between the two can still throw.
-            if (m_CompleteMessageDelegate != null) m_CompleteMessageDelegate(first,second);
+            if (m_CompleteMessageDelegate != null) m_CompleteMessageDelegate(lMethodID,lErrorCode);
         }
         /// <summary>
         /// Internal, so only code in this assembly can build a sink; every handler and the cookie
